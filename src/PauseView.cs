@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PauseView : View
+{
+    public override bool PreWalkIn()
+    {
+        SingletonMono<InGameManager>.I.OnPause();
+        Time.timeScale = 0;
+        return base.PreWalkIn();
+    }
+
+    public void OnHelp()
+    {
+        ViewManager.SwitchView(ViewIndex.HelpView);
+    }
+
+    public void OnExit()
+    {
+        Time.timeScale = 1;
+        SingletonMono<GameManager>.I.ClearToMenu();
+        ViewManager.BackEmptyWithView(ViewIndex.EmptyView, null, () => {
+            SingletonMono<GlobalGUI>.I.loadMainMenu.ShowBackground(SceneIndex.MainScene);
+        });
+    }
+
+    public void OnResume()
+    {
+        Time.timeScale = 1;
+        SingletonMono<InGameManager>.I.OnResume();
+        ViewManager.BackEmptyWithView(ViewIndex.EmptyView, null, null);
+    }
+}
