@@ -122,6 +122,7 @@ public class MenuView : View
         else
         {
             dailyLoginTime = TimeEndOfDay();
+            StopCoroutine("DailyLoginCountdown");
             StartCoroutine("DailyLoginCountdown");
         }
     }

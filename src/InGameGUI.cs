@@ -1,0 +1,7 @@
+public class InGameGUI : SingletonMono<InGameGUI>
+{
+    public void HideAll()
+    {
+        gameObject.SetActive(false);
+    }
+}

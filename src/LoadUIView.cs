@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+public class LoadUIView : MonoBehaviour
+{
+    public void StartoadView(Action onShown)
+    {
+        gameObject.SetActive(true);
+        onShown();
+    }
+
+    public void EndLoadView(Action onHidden = null)
+    {
+        gameObject.SetActive(false);
+        onHidden?.Invoke();
+    }
+}
