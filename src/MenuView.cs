@@ -102,10 +102,10 @@ public class MenuView : View
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.CLICK);
         //check login time
-        if (DateTime.Now.Day != SingletonMono<DataManager>.I.saveData.dayLogin)
+        if ((DateTime.Today - DateTime.MinValue).Days != SingletonMono<DataManager>.I.saveData.dayLogin)
         {
             //update login count
-            SingletonMono<DataManager>.I.UpdateLoginReward(DateTime.Now.Day);
+            SingletonMono<DataManager>.I.UpdateLoginReward((DateTime.Today - DateTime.MinValue).Days);
             //show reward
             DialogManager.Show(DialogIndex.DailyLoginDialog);
         }
@@ -114,7 +114,7 @@ public class MenuView : View
     }
     void CheckDailyLogin()
     {
-        if (DateTime.Now.Day != SingletonMono<DataManager>.I.saveData.dayLogin)
+        if ((DateTime.Today - DateTime.MinValue).Days != SingletonMono<DataManager>.I.saveData.dayLogin)
         {
             OBJ_DAILY_LOGIN_NOTE.SetActive(true);
             LBL_DAILY_LOGIN_TIME.text = "CAN CLAIM";

@@ -104,14 +104,6 @@ public class RewardView : View
     }
     public void OnClaimAds()
     {
-        reward = reward * 2;
-        bonus = bonus * 2;
-        LBL_REWARD.text = string.Format("x{0}", reward);
-        LBL_BONUS.text = string.Format("x{0}", bonus);
-        BTN_CLAIM_ADS.SetActive(false);
-        SingletonMono<DataManager>.I.saveData.rewardVideoView++;
-        SingletonMono<DataManager>.I.UpdateDailyMission((int)DailyMissionIndex.CLAIM_REWARD_ADS, 1);
-
         AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unityengine.solrodor.Rise");
         UnityPlayer.CallStatic("onShowBanner");
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -43,7 +44,7 @@ public class GameTests
     {
         var menu = View<MenuView>("MenuView");
         Act("OnDailyLoginReward");
-        Assert.Equal(DateTime.Now.Day, Data.saveData.dayLogin);
+        Assert.Equal((DateTime.Today - DateTime.MinValue).Days, Data.saveData.dayLogin);
         Assert.Equal(10, Data.zeni);
         Assert.True(ViewManager.views["DailyLoginDialog"].gameObject.activeSelf);
         Assert.False(menu.OBJ_DAILY_LOGIN_NOTE.activeSelf);
@@ -183,7 +184,7 @@ public class GameTests
     }
 
     [Fact]
-    public void WinRewardIsDoubledByAnAdAndClaimed()
+    public void WinRewardIsDoubledOnlyByAWatchedAdAndClaimed()
     {
         var reward = View<RewardView>("RewardView");
         Act("set isWin true", "set isPrefectWin true", "open RewardView");
@@ -192,8 +193,14 @@ public class GameTests
         Assert.Equal("x5", reward.LBL_BONUS.text);
         Assert.Contains("oShowAd ShowAds", AndroidJavaClass.calls);
 
-        Act("OnClaimAds", "OnClaim");
+        Act("OnClaimAds");
+        Assert.Equal("onShowBanner", AndroidJavaClass.calls[^1]);
+        Assert.Equal("x10", reward.LBL_REWARD.text);
+        Assert.True(reward.BTN_CLAIM_ADS.activeSelf);
+
+        typeof(RewardView).GetMethod("OnAdsLoadFinish", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reward, new object[] { true });
         Assert.False(reward.BTN_CLAIM_ADS.activeSelf);
+        Act("OnClaim");
         Assert.Equal(30, Data.zeni);
         Assert.Equal("MenuView", Current);
         Assert.Equal("MainScene", ActiveScene);
