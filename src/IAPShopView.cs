@@ -94,7 +94,7 @@ public class IAPShopView : View
     public void OnBack()
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.BACK);
-        SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+        SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
         {
             ViewManager.SwitchPrevious();
         });

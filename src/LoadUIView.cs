@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class LoadUIView : MonoBehaviour
 {
-    public void StartoadView(Action onShown)
+    public void StartLoadView(Action onShown)
     {
         gameObject.SetActive(true);
         onShown();

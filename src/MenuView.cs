@@ -47,7 +47,7 @@ public class MenuView : View
     public void OnStartGame()
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.CLICK);
-        SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+        SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
         {
             ViewManager.SwitchView(ViewIndex.SelectModeView);
         });
@@ -55,7 +55,7 @@ public class MenuView : View
     public void OnShop()
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.CLICK);
-        SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+        SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
         {
             ViewManager.SwitchView(ViewIndex.ShopView);
         });
@@ -64,7 +64,7 @@ public class MenuView : View
     public void OnHowToPlay()
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.CLICK);
-        SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+        SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
         {
             ViewManager.SwitchView(ViewIndex.TutorialView);
         });
@@ -72,7 +72,7 @@ public class MenuView : View
     public void OnSetting()
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.CLICK);
-        SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+        SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
         {
             ViewManager.SwitchView(ViewIndex.SettingView);
         });

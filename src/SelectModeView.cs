@@ -90,14 +90,14 @@ public class SelectModeView : View
         SingletonMono<GameManager>.I.gameDifficult = currentDifficult; 
         if (currentGameMode == GameMode.TOURNAMENT || currentGameMode == GameMode.SURVIVAL)
         {
-            SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+            SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
             {
                 ViewManager.SwitchView(ViewIndex.ArcadeView); 
             });
         }
         else
         {
-            SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+            SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
             {
                 ViewManager.SwitchView(ViewIndex.VersusView);
             });
@@ -107,7 +107,7 @@ public class SelectModeView : View
     public void OnBack()
     {
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.BACK);
-        SingletonMono<GlobalGUI>.I.loadUIView.StartoadView(() =>
+        SingletonMono<GlobalGUI>.I.loadUIView.StartLoadView(() =>
         {
             ViewManager.BackEmptyWithView(ViewIndex.MenuView, null, null);
         });
