@@ -28,12 +28,12 @@ public class GameManager : SingletonMono<GameManager>
 
     public void ResetNewMatch()
     {
-        ResetVernusMatch();
+        ResetVersusMatch();
         winCount = 0;
         totalBonus = 0;
     }
 
-    public void ResetVernusMatch()
+    public void ResetVersusMatch()
     {
         isWin = false;
         isPrefectWin = false;

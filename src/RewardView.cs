@@ -118,7 +118,7 @@ public class RewardView : View
         SingletonMono<AudioManager>.I.PlaySound(MenuSoundIndex.CLICK);
         if (SingletonMono<GameManager>.I.gameMode == GameMode.VERSUS)
         {
-            SingletonMono<GameManager>.I.ResetVernusMatch();
+            SingletonMono<GameManager>.I.ResetVersusMatch();
         }
         else
         {
