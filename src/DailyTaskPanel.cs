@@ -20,7 +20,7 @@ public class DailyTaskPanel : MonoBehaviour
         _rectTrans.anchoredPosition = new Vector2(hidePosX, posY);
         if (!isSetup)
         {
-            SettupDailyTaskList();
+            SetupDailyTaskList();
             isSetup = true;
         }
         
@@ -63,7 +63,7 @@ public class DailyTaskPanel : MonoBehaviour
         return showNote;
     }
 
-    void SettupDailyTaskList()
+    void SetupDailyTaskList()
     {
         int dailyTaskCount = dailyTaskList.Length;
         for (int i = 0; i < dailyTaskCount; i++)
