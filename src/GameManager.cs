@@ -5,7 +5,7 @@ public class GameManager : SingletonMono<GameManager>
     public int player;
     public int npc;
     public bool isWin;
-    public bool isPrefectWin;
+    public bool isPerfectWin;
     public float totalBonus;
     public int winCount;
     public bool isReplay;
@@ -36,7 +36,7 @@ public class GameManager : SingletonMono<GameManager>
     public void ResetVersusMatch()
     {
         isWin = false;
-        isPrefectWin = false;
+        isPerfectWin = false;
         isReplay = true;
     }
 }

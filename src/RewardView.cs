@@ -23,7 +23,7 @@ public class RewardView : View
         if (SingletonMono<GameManager>.I.isWin)
         {
             LBL_TITLE.text = "YOU WIN";
-            if (SingletonMono<GameManager>.I.isPrefectWin)
+            if (SingletonMono<GameManager>.I.isPerfectWin)
             {
                 bonus = 5;
             }

@@ -187,7 +187,7 @@ public class GameTests
     public void WinRewardIsDoubledOnlyByAWatchedAdAndClaimed()
     {
         var reward = View<RewardView>("RewardView");
-        Act("set isWin true", "set isPrefectWin true", "open RewardView");
+        Act("set isWin true", "set isPerfectWin true", "open RewardView");
         Assert.Equal("YOU WIN", reward.LBL_TITLE.text);
         Assert.Equal("x10", reward.LBL_REWARD.text);
         Assert.Equal("x5", reward.LBL_BONUS.text);
