@@ -57,8 +57,8 @@ public class IAPShopView : View
             ViewManager.RefreshView();
         }
         else{
-            AndroidJavaClass UnityPlayer1 = new AndroidJavaClass("com.unityengine.solrodor.Rise");
-            UnityPlayer1.CallStatic("oToastNoti", "No Internet!");
+            AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unityengine.solrodor.Rise");
+            UnityPlayer.CallStatic("oToastNoti", "No Internet!");
         }
     }
 
@@ -72,8 +72,8 @@ public class IAPShopView : View
             ViewManager.RefreshView();
         }
         else{
-            AndroidJavaClass UnityPlayer1 = new AndroidJavaClass("com.unityengine.solrodor.Rise");
-            UnityPlayer1.CallStatic("oToastNoti", "No Internet!");
+            AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unityengine.solrodor.Rise");
+            UnityPlayer.CallStatic("oToastNoti", "No Internet!");
         }
     }
     public void OnBuy199()
@@ -86,8 +86,8 @@ public class IAPShopView : View
             ViewManager.RefreshView();
         }
         else{
-            AndroidJavaClass UnityPlayer1 = new AndroidJavaClass("com.unityengine.solrodor.Rise");
-            UnityPlayer1.CallStatic("oToastNoti", "No Internet!");
+            AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unityengine.solrodor.Rise");
+            UnityPlayer.CallStatic("oToastNoti", "No Internet!");
         }
     }
 
